@@ -46,12 +46,9 @@ public class VoiceServer
 		while (true)
 		{
 			HttpListenerContext context = listener.GetContext();
-			lock (queries)
-			{
-				byte[] body = Answer(context.Request);
-				context.Response.OutputStream.Write(body, 0, body.Length);
-				context.Response.Close();
-			}
+			byte[] body = Answer(context.Request);
+			context.Response.OutputStream.Write(body, 0, body.Length);
+			context.Response.Close();
 		}
 	}
 

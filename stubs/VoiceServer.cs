@@ -27,6 +27,9 @@ public class VoiceServer
 	/// <summary>The tickets finalized, in order.</summary>
 	public List<string> Finalized { get; } = new List<string>();
 
+	/// <summary>How many queries of a ticket are answered "working" before it is done.</summary>
+	public int WorkingQueries { get; set; } = 1;
+
 	public VoiceServer(string devId, string devKey)
 	{
 		devid = devId;
@@ -81,7 +84,7 @@ public class VoiceServer
 				queries[ticket] = 0;
 				return Vws("ok", new XElement("ticketId", ticket), new XElement("retryAfter", 1));
 			case "query" when ticket != null && queries.ContainsKey(ticket):
-				if (queries[ticket]++ == 0)
+				if (queries[ticket]++ < WorkingQueries)
 					return Vws("working", new XElement("retryAfter", 1));
 				return Vws("done", new XElement("url", "http://api.example/files/" + ticket + ".wav"));
 			case "done" when ticket != null && queries.Remove(ticket):

@@ -41,6 +41,19 @@ public class NetVocaloidFlexTests
 	}
 
 	[Fact]
+	public void GetVoiceDataThrowsWhenTheTicketIsStillWorkingAfterFiveQueries()
+	{
+		var server = new VoiceServer("dev1", "key1") { WorkingQueries = 5 };
+		WebRequest.DefaultWebProxy = new WebProxy(server.Address);
+		string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wav");
+
+		Assert.Throws<Exception>(() => new NetVocaloidFlex("dev1", "key1").GetVoiceData(Vxml, fileName));
+
+		Assert.False(File.Exists(fileName));
+		Assert.Empty(server.Finalized);
+	}
+
+	[Fact]
 	public void Sha1HexOfStringAndFileAgree()
 	{
 		var voice = new NetVocaloidFlex("dev1", "key1");

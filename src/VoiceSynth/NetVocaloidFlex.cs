@@ -45,9 +45,8 @@ namespace VoiceSynth
 			string param = "ope=request" + GetAuthParams();
 			
 			/* POSTで接続 */
-			WebClient wc = new WebClient();
+			using WebClient wc = new WebClient();
 			string resultTicketXML = wc.UploadString(url + "?" + param, inVxml);
-			wc.Dispose();
 			
 			/* 取得結果の解析 */
 			XDocument doc1 = XDocument.Parse(resultTicketXML);
@@ -81,9 +80,8 @@ namespace VoiceSynth
 					// 0のときはデータが入っている→ダウンロードして終了
 					if (retryAfter == 0) {
 						// ダウンロード実行
-						WebClient wc2 = new WebClient ();
+						using WebClient wc2 = new WebClient ();
 						wc2.DownloadFile (result2, filePath);
-						wc2.Dispose ();
 						
 						// 終了報告
 						RequestFinalize (ticketId);
@@ -92,7 +90,10 @@ namespace VoiceSynth
 						break;
 					}
 				}
-				// 5回までチケットに変動なければ ファイル作られないよ。。。
+				// 5回までにチケットが終わらなければファイルは無いので例外する
+				if (retryAfter != 0) {
+					throw new System.Exception ("ticket " + ticketId + " is not done after 5 status checks");
+				}
 				
 			}else{
 				// 失敗した場合は理由を上に投げて例外する
@@ -109,9 +110,8 @@ namespace VoiceSynth
 			string url = urlApi;
 			string param = "ope=query&id=" + ticketId + GetAuthParams();
 			
-			WebClient wc = new WebClient ();
+			using WebClient wc = new WebClient ();
 			string result = wc.DownloadString (url + "?" + param);
-			wc.Dispose ();
 			
 			XDocument doc1 = XDocument.Parse (result);
 			var q1 = from item in doc1.Elements ("vws")
@@ -140,9 +140,8 @@ namespace VoiceSynth
 			string url = urlApi;
 			string param = "ope=done&id=" + ticketId + GetAuthParams();
 			
-			WebClient wc = new WebClient ();
+			using WebClient wc = new WebClient ();
 			string result = wc.DownloadString (url + "?" + param);
-			wc.Dispose ();
 			
 			XDocument doc1 = XDocument.Parse(result);
 			var q1 = from item in doc1.Elements ("vws")

@@ -41,12 +41,11 @@ namespace VoiceSynth
 			
 			
 			/* API呼び出し準備 */
-			string url = urlApi;
 			string param = "ope=request" + GetAuthParams();
 			
 			/* POSTで接続 */
 			using WebClient wc = new WebClient();
-			string resultTicketXML = wc.UploadString(url + "?" + param, inVxml);
+			string resultTicketXML = wc.UploadString(urlApi + "?" + param, inVxml);
 			
 			/* 取得結果の解析 */
 			XDocument doc1 = XDocument.Parse(resultTicketXML);
@@ -107,11 +106,10 @@ namespace VoiceSynth
 		}
 		
 		private string RequestStatus(string ticketId){
-			string url = urlApi;
 			string param = "ope=query&id=" + ticketId + GetAuthParams();
 			
 			using WebClient wc = new WebClient ();
-			string result = wc.DownloadString (url + "?" + param);
+			string result = wc.DownloadString (urlApi + "?" + param);
 			
 			XDocument doc1 = XDocument.Parse (result);
 			var q1 = from item in doc1.Elements ("vws")
@@ -137,11 +135,10 @@ namespace VoiceSynth
 		
 		private string RequestFinalize(string ticketId){
 			
-			string url = urlApi;
 			string param = "ope=done&id=" + ticketId + GetAuthParams();
 			
 			using WebClient wc = new WebClient ();
-			string result = wc.DownloadString (url + "?" + param);
+			string result = wc.DownloadString (urlApi + "?" + param);
 			
 			XDocument doc1 = XDocument.Parse(result);
 			var q1 = from item in doc1.Elements ("vws")
